@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class button_tut : MonoBehaviour
+{
+	public int current_tut;
+	
+	public button_tut()
+	{
+		current_tut = 1;
+	}
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void OnMouseDown()
+	{
+		if (current_tut == 1)
+		{
+			current_tut = current_tut + 1;
+			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("tut_2"), new Rect((float) 0, (float) 0, (float) 1080, (float) 1920), new Vector2((float) 0.5, (float) 0.5));
+			return;
+		}
+		// Reached on the second and later taps, since current_tut is never reset.
+		Application.LoadLevel(0);
+	}
+	
+	public virtual void Update()
+	{
+		game_class.BackButton();
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
