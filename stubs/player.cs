@@ -33,7 +33,8 @@ public static class player
 	}
 	
 	/// <summary>
-	/// tap X Y, esc, step [N] or look.
+	/// tap X Y, esc, step [N] or look; after esc's frame one more runs, so that the level it asks
+	/// for is loaded.
 	/// </summary>
 	public static void command(string line)
 	{
