@@ -92,8 +92,10 @@ public class game_seal : MonoBehaviour
 	
 	public virtual void OnMouseDown()
 	{
-		// Each hole scores or penalises at most once per day, guarded by seal_click_bool.
-		if (show_bool & !game_class.seal_click_bool[5 * (id_y - 1) + id_x])
+		// Each hole scores or penalises at most once per day, guarded by seal_click_bool. Only a
+		// seal that shows scores; a hole that looks empty is a miss.
+		bool seal_shown = ((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite.texture.name == "seal";
+		if (seal_shown & !game_class.seal_click_bool[5 * (id_y - 1) + id_x])
 		{
 			show_timer = 30;
 			game_class.total_seal++;
@@ -101,7 +103,7 @@ public class game_seal : MonoBehaviour
 			game_class.seal_click_bool[5 * (id_y - 1) + id_x] = true;
 			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal"), new Rect((float) 0, (float) 0, (float) 460, (float) 310), new Vector2((float) 0.5, (float) 0.5));
 		}
-		else if (!show_bool & !game_class.seal_click_bool[5 * (id_y - 1) + id_x])
+		else if (!seal_shown & !game_class.seal_click_bool[5 * (id_y - 1) + id_x])
 		{
 			// A miss costs 20 health and can end the game here.
 			game_class.user_hp -= 20;

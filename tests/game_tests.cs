@@ -47,6 +47,25 @@ public class game_tests
 		player.command("step");
 	}
 	
+	/// <summary>
+	/// Runs the 100 steps in which the given holes' seals show, tapping each hole while its seal
+	/// shows.
+	/// </summary>
+	static void tap_seals(params int[] holes)
+	{
+		for (int step = 0; step < 100; step++)
+		{
+			player.command("step");
+			for (int i = 0; i < holes.Length; i += 2)
+			{
+				if (sprite(holes[i], holes[i + 1]) == "seal")
+				{
+					player.command("tap " + holes[i] + " " + holes[i + 1]);
+				}
+			}
+		}
+	}
+	
 	static string printed(string command)
 	{
 		StringWriter output = new StringWriter();
@@ -92,7 +111,7 @@ public class game_tests
 	{
 		player.command("tap 0 0");
 		board(1, 1);
-		player.command("tap 1 1");
+		tap_seals(1, 1);
 		for (int day = 1; day <= 6; day++)
 		{
 			player.command("step 200");
@@ -124,13 +143,13 @@ public class game_tests
 	public void a_seal_feeds_the_bear_once_a_day_and_an_empty_hole_costs_health()
 	{
 		player.command("tap 0 0");
-		board(1, 1);
-		player.command("tap 1 1");
-		Assert.Equal(new string[] { "HP: 110", ": 1", "seal" }, new string[] { text(-2, 5), text(0, 5), sprite(1, 1) });
-		player.command("tap 1 1");
-		Assert.Equal(new string[] { "HP: 110", ": 1" }, new string[] { text(-2, 5), text(0, 5) });
+		board(1, 1, 2, 2);
+		player.command("tap 2 2");
+		Assert.Equal(new string[] { "HP: 80", ": 0", "seal_no" }, new string[] { text(-2, 5), text(0, 5), sprite(2, 2) });
+		tap_seals(1, 1);
+		Assert.Equal(new string[] { "HP: 90", ": 1" }, new string[] { text(-2, 5), text(0, 5) });
 		player.command("tap -1 -1");
-		Assert.Equal(new string[] { "HP: 90", ": 1", "seal_no" }, new string[] { text(-2, 5), text(0, 5), sprite(-1, -1) });
+		Assert.Equal(new string[] { "HP: 70", ": 1", "seal_no" }, new string[] { text(-2, 5), text(0, 5), sprite(-1, -1) });
 	}
 	
 	[Fact]
@@ -163,14 +182,13 @@ public class game_tests
 		player.command("step 200");
 		player.command("tap 0 0");
 		Assert.Equal(new string[] { "HP: 60", "Day(s): 1", "bear_2" }, new string[] { text(-2, 5), text(2, 5), sprite(0, 0) });
-		board(2, 4, 1, 4, 0, 4, -1, 4);
-		player.command("tap 2 4");
+		board(2, 4);
+		tap_seals(2, 4);
 		Assert.Equal(new string[] { "HP: 70", ": 1", "bear_2" }, new string[] { text(-2, 5), text(0, 5), sprite(0, 0) });
 		player.command("tap -2 -4");
 		Assert.Equal("bear_3", sprite(0, 0));
-		player.command("tap 1 4");
-		player.command("tap 0 4");
-		player.command("tap -1 4");
+		board(1, 4, 0, 4, -1, 4);
+		tap_seals(1, 4, 0, 4, -1, 4);
 		Assert.Equal(new string[] { "HP: 80", "bear" }, new string[] { text(-2, 5), sprite(0, 0) });
 	}
 	
@@ -179,8 +197,7 @@ public class game_tests
 	{
 		player.command("tap 0 0");
 		board(1, 1, 2, 1);
-		player.command("tap 1 1");
-		player.command("tap 2 1");
+		tap_seals(1, 1, 2, 1);
 		for (int x = -2; x <= 2; x++)
 		{
 			player.command("tap " + x + " -4");
