@@ -22,11 +22,9 @@ public class game_bear : MonoBehaviour
 	{
 		game_class.ResetVar();
 		game_class.GenSeal();
-		int i = 1;
-		for (i = i; i <= 9; i++)
+		for (int i = 1; i <= 9; i++)
 		{
-			int j = 1;
-			for (j = j; j <= 5; j++)
+			for (int j = 1; j <= 5; j++)
 			{
 				if (i == 5 & j == 3)
 				{
@@ -83,9 +81,8 @@ public class game_bear : MonoBehaviour
 			game_class.user_hp -= 20;
 			game_class.user_round++;
 			game_class.CheckHP();
-			int i = 0;
 			// Clearing the click flags lets every hole be tapped once more on the new day.
-			for (i = i; i < game_class.seal_click_bool.Length; i++)
+			for (int i = 0; i < game_class.seal_click_bool.Length; i++)
 			{
 				game_class.seal_click_bool[i] = false;
 			}
@@ -110,8 +107,7 @@ public static class game_class
 	
 	public static void ResetVar()
 	{
-		int i = 0;
-		for (i = i; i < seal_click_bool.Length; i++)
+		for (int i = 0; i < seal_click_bool.Length; i++)
 		{
 			seal_click_bool[i] = false;
 		}
@@ -139,8 +135,7 @@ public static class game_class
 		// Example: 4 seals, round 6 gives x = 3+4+2 = 9, a 1 in 8 chance. Integer division makes
 		// rounds count every third day.
 		int x = (int) Mathf.Floor((float) (3 + total_seal + user_round / 3));
-		int i = 1;
-		for (i = i; i <= 45; i++)
+		for (int i = 1; i <= 45; i++)
 		{
 			// Hole 23 is the skipped cell and keeps its old value.
 			if (i != 23)

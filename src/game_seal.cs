@@ -25,16 +25,14 @@ public class game_seal : MonoBehaviour
 	/// </summary>
 	public virtual void check_id()
 	{
-		int i = 1;
-		for (i = i; i <= 9; i++)
+		for (int i = 1; i <= 9; i++)
 		{
 			if (Mathf.Abs(((Transform) gameObject.GetComponent(typeof(Transform))).transform.position.y - (-5 + i)) < 0.4f)
 			{
 				id_y = i;
 			}
 		}
-		int j = 1;
-		for (j = j; j <= 5; j++)
+		for (int j = 1; j <= 5; j++)
 		{
 			if (Mathf.Abs(((Transform) gameObject.GetComponent(typeof(Transform))).transform.position.x - (-3 + j)) < 0.4f)
 			{
