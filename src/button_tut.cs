@@ -20,7 +20,7 @@ public class button_tut : MonoBehaviour
 		if (current_tut == 1)
 		{
 			current_tut = current_tut + 1;
-			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("tut_2"), new Rect((float) 0, (float) 0, (float) 1080, (float) 1920), new Vector2((float) 0.5, (float) 0.5));
+			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("tut_2"), new Rect(0, 0, 1080, 1920), new Vector2(0.5f, 0.5f));
 			return;
 		}
 		// Reached on the second and later taps, since current_tut is never reset.

@@ -32,7 +32,7 @@ public class game_bear : MonoBehaviour
 				}
 				// Positions x = j-3 and y = 5-i must match the reverse mapping in
 				// game_seal.check_id.
-				Instantiate(seal_obj, new Vector3((float) (-3 + j), (float) (5 - i), (float) 0), Quaternion.identity);
+				Instantiate(seal_obj, new Vector3(-3 + j, 5 - i, 0), Quaternion.identity);
 			}
 		}
 	}
@@ -44,17 +44,17 @@ public class game_bear : MonoBehaviour
 		if (game_class.user_hp > 70 & bear_type != 1)
 		{
 			bear_type = 1;
-			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("bear"), new Rect((float) 0, (float) 0, (float) 870, (float) 640), new Vector2((float) 0.5, (float) 0.5));
+			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("bear"), new Rect(0, 0, 870, 640), new Vector2(0.5f, 0.5f));
 		}
 		if (game_class.user_hp > 50 & game_class.user_hp <= 70 & bear_type != 2)
 		{
 			bear_type = 2;
-			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("bear_2"), new Rect((float) 0, (float) 0, (float) 870, (float) 640), new Vector2((float) 0.5, (float) 0.5));
+			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("bear_2"), new Rect(0, 0, 870, 640), new Vector2(0.5f, 0.5f));
 		}
 		if (game_class.user_hp <= 50 & bear_type != 3)
 		{
 			bear_type = 3;
-			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("bear_3"), new Rect((float) 0, (float) 0, (float) 870, (float) 640), new Vector2((float) 0.5, (float) 0.5));
+			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("bear_3"), new Rect(0, 0, 870, 640), new Vector2(0.5f, 0.5f));
 		}
 		game_class.BackButton();
 	}
@@ -134,7 +134,7 @@ public static class game_class
 		// Range(1, x) with int arguments excludes x, so each hole shows with chance 1/(x-1).
 		// Example: 4 seals, round 6 gives x = 3+4+2 = 9, a 1 in 8 chance. Integer division makes
 		// rounds count every third day.
-		int x = (int) Mathf.Floor((float) (3 + total_seal + user_round / 3));
+		int x = 3 + total_seal + user_round / 3;
 		for (int i = 1; i <= 45; i++)
 		{
 			// Hole 23 is the skipped cell and keeps its old value.

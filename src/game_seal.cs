@@ -15,7 +15,7 @@ public class game_seal : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal_none"), new Rect((float) 0, (float) 0, (float) 460, (float) 310), new Vector2((float) 0.5, (float) 0.5));
+		((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal_none"), new Rect(0, 0, 460, 310), new Vector2(0.5f, 0.5f));
 		check_id();
 	}
 	
@@ -27,14 +27,14 @@ public class game_seal : MonoBehaviour
 	{
 		for (int i = 1; i <= 9; i++)
 		{
-			if (Mathf.Abs(((Transform) gameObject.GetComponent(typeof(Transform))).transform.position.y - (-5 + i)) < 0.4f)
+			if (Mathf.Abs(transform.position.y - (-5 + i)) < 0.4f)
 			{
 				id_y = i;
 			}
 		}
 		for (int j = 1; j <= 5; j++)
 		{
-			if (Mathf.Abs(((Transform) gameObject.GetComponent(typeof(Transform))).transform.position.x - (-3 + j)) < 0.4f)
+			if (Mathf.Abs(transform.position.x - (-3 + j)) < 0.4f)
 			{
 				id_x = j;
 			}
@@ -59,7 +59,7 @@ public class game_seal : MonoBehaviour
 			}
 			else
 			{
-				((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal_none"), new Rect((float) 0, (float) 0, (float) 460, (float) 310), new Vector2((float) 0.5, (float) 0.5));
+				((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal_none"), new Rect(0, 0, 460, 310), new Vector2(0.5f, 0.5f));
 			}
 			show_bool = game_class.seal_bool[5 * (id_y - 1) + id_x];
 		}
@@ -76,7 +76,7 @@ public class game_seal : MonoBehaviour
 			{
 				if (show_bool)
 				{
-					((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal"), new Rect((float) 0, (float) 0, (float) 460, (float) 310), new Vector2((float) 0.5, (float) 0.5));
+					((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal"), new Rect(0, 0, 460, 310), new Vector2(0.5f, 0.5f));
 				}
 			}
 		}
@@ -84,7 +84,7 @@ public class game_seal : MonoBehaviour
 		{
 			// -1 marks the countdown as finished, so the hide happens once.
 			show_timer = -1;
-			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal_none"), new Rect((float) 0, (float) 0, (float) 460, (float) 310), new Vector2((float) 0.5, (float) 0.5));
+			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal_none"), new Rect(0, 0, 460, 310), new Vector2(0.5f, 0.5f));
 		}
 	}
 	
@@ -99,7 +99,7 @@ public class game_seal : MonoBehaviour
 			game_class.total_seal++;
 			game_class.user_hp += 10;
 			game_class.seal_click_bool[5 * (id_y - 1) + id_x] = true;
-			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal"), new Rect((float) 0, (float) 0, (float) 460, (float) 310), new Vector2((float) 0.5, (float) 0.5));
+			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal"), new Rect(0, 0, 460, 310), new Vector2(0.5f, 0.5f));
 		}
 		else if (!seal_shown & !game_class.seal_click_bool[5 * (id_y - 1) + id_x])
 		{
@@ -108,7 +108,7 @@ public class game_seal : MonoBehaviour
 			game_class.CheckHP();
 			show_timer = 30;
 			game_class.seal_click_bool[5 * (id_y - 1) + id_x] = true;
-			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal_no"), new Rect((float) 0, (float) 0, (float) 460, (float) 310), new Vector2((float) 0.5, (float) 0.5));
+			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal_no"), new Rect(0, 0, 460, 310), new Vector2(0.5f, 0.5f));
 		}
 	}
 	

@@ -159,11 +159,6 @@ namespace UnityEngine
 	
 	public static class Mathf
 	{
-		public static float Floor(float f)
-		{
-			return (float) Math.Floor(f);
-		}
-		
 		public static float Abs(float f)
 		{
 			return Math.Abs(f);
