@@ -26,7 +26,7 @@ public class game_bear : MonoBehaviour
 		{
 			for (int j = 1; j <= 5; j++)
 			{
-				if (i == 5 & j == 3)
+				if (i == 5 && j == 3)
 				{
 					continue;
 				}
@@ -41,17 +41,17 @@ public class game_bear : MonoBehaviour
 	{
 		// Thresholds pick the bear sprite: above 70, 51..70, or 50 and below; bear_type stops
 		// reloading every frame.
-		if (game_class.user_hp > 70 & bear_type != 1)
+		if (game_class.user_hp > 70 && bear_type != 1)
 		{
 			bear_type = 1;
 			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("bear"), new Rect(0, 0, 870, 640), new Vector2(0.5f, 0.5f));
 		}
-		if (game_class.user_hp > 50 & game_class.user_hp <= 70 & bear_type != 2)
+		if (game_class.user_hp > 50 && game_class.user_hp <= 70 && bear_type != 2)
 		{
 			bear_type = 2;
 			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("bear_2"), new Rect(0, 0, 870, 640), new Vector2(0.5f, 0.5f));
 		}
-		if (game_class.user_hp <= 50 & bear_type != 3)
+		if (game_class.user_hp <= 50 && bear_type != 3)
 		{
 			bear_type = 3;
 			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("bear_3"), new Rect(0, 0, 870, 640), new Vector2(0.5f, 0.5f));

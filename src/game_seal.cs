@@ -44,7 +44,7 @@ public class game_seal : MonoBehaviour
 	public virtual void Update()
 	{
 		// Reacts only when the shared flag changes, and only on cells whose id was found.
-		if (show_bool != game_class.seal_bool[5 * (id_y - 1) + id_x] & id_x != 0 & id_y != 0)
+		if (show_bool != game_class.seal_bool[5 * (id_y - 1) + id_x] && id_x != 0 && id_y != 0)
 		{
 			if (game_class.seal_bool[5 * (id_y - 1) + id_x])
 			{
@@ -72,7 +72,7 @@ public class game_seal : MonoBehaviour
 			show_timer--;
 			// The seal image appears once the countdown reaches the base delay (or 8), then stays
 			// until zero, so the visible time shrinks as the game goes on.
-			if (show_timer == 30 - game_class.total_seal - game_class.user_round | show_timer == 8)
+			if (show_timer == 30 - game_class.total_seal - game_class.user_round || show_timer == 8)
 			{
 				if (show_bool)
 				{
@@ -93,7 +93,7 @@ public class game_seal : MonoBehaviour
 		// Each hole scores or penalises at most once per day, guarded by seal_click_bool. Only a
 		// seal that shows scores; a hole that looks empty is a miss.
 		bool seal_shown = ((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite.texture.name == "seal";
-		if (seal_shown & !game_class.seal_click_bool[5 * (id_y - 1) + id_x])
+		if (seal_shown && !game_class.seal_click_bool[5 * (id_y - 1) + id_x])
 		{
 			show_timer = 30;
 			game_class.total_seal++;
@@ -101,7 +101,7 @@ public class game_seal : MonoBehaviour
 			game_class.seal_click_bool[5 * (id_y - 1) + id_x] = true;
 			((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create((Texture2D) Resources.Load("seal"), new Rect(0, 0, 460, 310), new Vector2(0.5f, 0.5f));
 		}
-		else if (!seal_shown & !game_class.seal_click_bool[5 * (id_y - 1) + id_x])
+		else if (!seal_shown && !game_class.seal_click_bool[5 * (id_y - 1) + id_x])
 		{
 			// A miss costs 20 health and can end the game here.
 			game_class.user_hp -= 20;

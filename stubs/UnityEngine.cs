@@ -187,7 +187,7 @@ namespace UnityEngine
 	{
 		public static bool GetKeyDown(KeyCode key)
 		{
-			return key == KeyCode.Escape & player.escape;
+			return key == KeyCode.Escape && player.escape;
 		}
 	}
 	
