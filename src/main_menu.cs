@@ -55,12 +55,12 @@ public class menu_button : MonoBehaviour
 			string app_id = "YOUR_FACEBOOK_APP_ID";
 			string link = "https://play.google.com/store/apps/details?id=com.obrefen.polarbear";
 			string image = "https://images.example/polarbear/logo.png";
-			string caption = "Hungry Polar Bear";
-			string caption2 = "Status: ";
+			string title = "Hungry Polar Bear";
+			string caption = "Status: ";
 			// Values go into the query string unescaped, so spaces and symbols in status are sent
 			// as they are.
-			string full = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://www.facebook.com/dialog/feed?_path=feed&app_id=", app_id), "&link="), link), "&picture="), image), "&name="), caption), "&caption="), caption2), "&description="), status), "&redirect_uri=https%3A%2F%2Fwww.facebook.com");
-			Application.OpenURL(full);
+			string url = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://www.facebook.com/dialog/feed?_path=feed&app_id=", app_id), "&link="), link), "&picture="), image), "&name="), title), "&caption="), caption), "&description="), status), "&redirect_uri=https%3A%2F%2Fwww.facebook.com");
+			Application.OpenURL(url);
 		}
 		if (gameObject.name == "button_wtsapp")
 		{
